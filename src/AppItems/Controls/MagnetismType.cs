@@ -1,0 +1,11 @@
+namespace MockupDesigner.AppItems.Controls
+{
+	/// <summary>
+	/// Axis along which magnetism applies.
+	/// </summary>
+	public enum MagnetismType 
+	{
+		Horizontal,
+		Vertical        
+	}
+}
