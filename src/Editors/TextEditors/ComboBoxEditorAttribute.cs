@@ -1,0 +1,10 @@
+namespace MockupDesigner.Editors.TextEditors
+{
+    public class ComboBoxEditorAttribute : ItemEditorAttribute
+    {
+        public ComboBoxEditorAttribute()
+            : base(typeof(ComboBoxEditor))
+        {
+        }
+    }
+}

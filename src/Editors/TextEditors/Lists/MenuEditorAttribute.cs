@@ -1,0 +1,10 @@
+namespace MockupDesigner.Editors.TextEditors.Lists
+{
+    public class MenuEditorAttribute : ItemEditorAttribute
+    {
+        public MenuEditorAttribute()
+            : base(typeof(MenuEditor))
+        {
+        }
+    }
+}

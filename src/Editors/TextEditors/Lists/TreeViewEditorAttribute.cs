@@ -1,0 +1,10 @@
+namespace MockupDesigner.Editors.TextEditors.Lists
+{
+    public class TreeViewEditorAttribute : ItemEditorAttribute
+    {
+        public TreeViewEditorAttribute()
+            : base(typeof(TreeViewEditor))
+        {
+        }
+    }
+}
