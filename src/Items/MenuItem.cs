@@ -41,6 +41,8 @@ namespace MockupDesigner.Items
 
                 // Mise a jour de Items que la SetControls soit executée
                 items = value;
+                // The dependency property is what XAML carries, to a page file or a toolbox.
+                SetValue(ItemsProperty, value);
 
                 if (Parent is AppItems.DesignerItem)
                 {
@@ -51,9 +53,8 @@ namespace MockupDesigner.Items
                     int stringlength = 0;
                     foreach (string s in items)
                     {
-                        // This uses the item count and not the string length, so the width depends
-                        // only on the number of items: 4 items give 60, then 60 + 70 = 130.
-                        stringlength = (items.Length * 15);
+                        // The longest entry sets the width, 15 a character, then 70 more.
+                        stringlength = (s.Length * 15);
                         if (stringlength > maxstringLenght)
                             maxstringLenght = stringlength;
                     }
@@ -147,8 +148,10 @@ namespace MockupDesigner.Items
             base.OnInitialized(e);
 
             // Default content is assigned once the control is initialized, when the template
-            // content SetControls reads is expected to be in place.
-            Items = new string[] { "New|CTRL+N", "Open|CTRL+O", "-", "Quit|CTRL+Q" };
+            // content SetControls reads is expected to be in place. A menu read from XAML has
+            // its entries already.
+            if (Items == null)
+                Items = new string[] { "New|CTRL+N", "Open|CTRL+O", "-", "Quit|CTRL+Q" };
         }
     }
 }

@@ -69,6 +69,11 @@ namespace MockupDesigner.Items
                 }
                 else
                 {
+                    // The second change puts the saved size back.
+                    autochanging = true;
+                    this.Height = oldHeight;
+                    this.Width = oldWidth;
+                    autochanging = false;
                     oldHeight = INIT_VAL;
                     oldWidth = INIT_VAL;
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Media;
 using MockupDesigner.AppItems.Documents;
+using MockupDesigner.Items;
 
 namespace MockupDesigner.AppItems.Commands
 {
@@ -86,11 +87,13 @@ namespace MockupDesigner.AppItems.Commands
                         currentIndex = 0;
                     }
                     stack.Add(command);
-                    // Only commands targeting a canvas mark the document unsaved. The canvas's
-                    // visual parent must carry the Document as its DataContext.
-                    if (target is DesignerCanvas)
+                    // Commands targeting a canvas, or an item on one (recorded only there), mark the
+                    // document unsaved. The canvas's visual parent must carry the Document as its
+                    // DataContext.
+                    DesignerCanvas canvas = target is ItemBase ? ((DesignerItem)((ItemBase)target).Parent).Parent as DesignerCanvas : target as DesignerCanvas;
+                    if (canvas != null)
                     {
-                        ((Document)((System.Windows.FrameworkElement)VisualTreeHelper.GetParent(target as DesignerCanvas)).DataContext).IsSaved = false;
+                        ((Document)((System.Windows.FrameworkElement)VisualTreeHelper.GetParent(canvas)).DataContext).IsSaved = false;
                     }
                     break;
                 default:

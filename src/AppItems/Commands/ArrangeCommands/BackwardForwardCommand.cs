@@ -88,23 +88,19 @@ namespace MockupDesigner.AppItems.Commands.ArrangeCommands
                 }
                 if (oldIndex != newIndex)
                 {
-                    if(elementsChanged.Count == 0)
+                    // Each moved element keeps the index it had before its first move.
+                    if (!elementsChanged.ContainsKey(ordered[i]))
                         elementsChanged.Add(ordered[i], oldIndex);
                     Panel.SetZIndex(ordered[i], newIndex);
-                    if (it == null)
-                    {
-                        it = designerCanvas.Children.OfType<UIElement>().Where(item => Panel.GetZIndex(item) == newIndex);
-                    }
+                    // Built for each move, so that it looks for this move's newIndex.
+                    it = designerCanvas.Children.OfType<UIElement>().Where(item => Panel.GetZIndex(item) == newIndex);
                     foreach (UIElement element in it)
                     {
                         if (element != ordered[i])
                         {
+                            // A displaced element keeps the index recorded first.
                             if (!elementsChanged.ContainsKey(element))
                             { elementsChanged.Add(element, Panel.GetZIndex(element)); }
-                            else
-                            {
-                                elementsChanged[element] = Panel.GetZIndex(element);
-                            }
                             // The displaced element takes the moved element's old index, so the
                             // two swap places.
                             Panel.SetZIndex(element, oldIndex);
