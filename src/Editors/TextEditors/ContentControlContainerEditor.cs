@@ -31,8 +31,8 @@ namespace MockupDesigner.Editors.TextEditors
         public override void element_LostFocus(object sender, RoutedEventArgs e)
         {
             string[] items = element.Text.Split(GetItemSeparators(), StringSplitOptions.RemoveEmptyEntries);
-            // The item keeps at least one entry.
-            if (items.Length == 0)
+            // The item keeps at least one entry, and unchanged text keeps the entries it has.
+            if (items.Length == 0 || element.Text == GetStringItems())
             {
                 return;
             }
