@@ -23,6 +23,8 @@ namespace MockupDesigner.Editors.TextEditors.Lists
             // Blank lines, including the empty piece left between \r and \n, are dropped.
             string[] contents = element.Text.Split(new string[]{"\r", "\n", "\r\n"}, StringSplitOptions.RemoveEmptyEntries);
             List<System.Windows.Controls.TreeViewItem> items = new List<System.Windows.Controls.TreeViewItem>();
+            // The depth is measured again on each parse, so a shallower tree lowers it.
+            maxDepth = 0;
             for (int i = 0; i < contents.Length; i++)
 			{
                int depth = 0;
