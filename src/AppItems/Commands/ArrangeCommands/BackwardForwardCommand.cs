@@ -17,7 +17,6 @@ namespace MockupDesigner.AppItems.Commands.ArrangeCommands
         Dictionary<UIElement, int> elementsChanged = new Dictionary<UIElement, int>();
         private DesignerCanvas designerCanvas;
         private MovementType movementType;
-        IEnumerable<UIElement> it;
         int count;
         #region ICommand Members
 
@@ -93,8 +92,8 @@ namespace MockupDesigner.AppItems.Commands.ArrangeCommands
                         elementsChanged.Add(ordered[i], oldIndex);
                     Panel.SetZIndex(ordered[i], newIndex);
                     // Built for each move, so that it looks for this move's newIndex.
-                    it = designerCanvas.Children.OfType<UIElement>().Where(item => Panel.GetZIndex(item) == newIndex);
-                    foreach (UIElement element in it)
+                    IEnumerable<UIElement> elementsAtNewIndex = designerCanvas.Children.OfType<UIElement>().Where(item => Panel.GetZIndex(item) == newIndex);
+                    foreach (UIElement element in elementsAtNewIndex)
                     {
                         if (element != ordered[i])
                         {
