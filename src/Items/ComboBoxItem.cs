@@ -1,4 +1,3 @@
-using System.Linq;
 using MockupDesigner.Editors.TextEditors;
 using System.Windows;
 using System.ComponentModel;
@@ -29,12 +28,12 @@ namespace MockupDesigner.Items
                 autochanging = true;
                 SetValue(ItemsProperty, value);
 
-                int maxstringLenght = 0;
+                int maxStringLength = 0;
                 // Every entry must be non-null, or reading s.Length throws.
                 foreach (string s in value)
                 {
-                    if (s.Length > maxstringLenght)
-                        maxstringLenght = s.Length;
+                    if (s.Length > maxStringLength)
+                        maxStringLength = s.Length;
                 }
 
                 if (Parent is AppItems.DesignerItem)
@@ -99,7 +98,7 @@ namespace MockupDesigner.Items
                 // Blank lines are dropped, so the stored Text can differ from the value that was
                 // assigned.
                 Items = value.Split(new string[] { "\r\n" }, System.StringSplitOptions.RemoveEmptyEntries);
-                SetValue(TextProperty, string.Join("\r\n", Items.ToArray()));
+                SetValue(TextProperty, string.Join("\r\n", Items));
                 OnPropertyChanged("Text");
             }
         }

@@ -20,7 +20,7 @@ namespace MockupDesigner.Items
             {
                 // A value set through the dependency property takes precedence over the backing
                 // field.
-                if ((string[])GetValue(ItemsProperty) != null)
+                if (GetValue(ItemsProperty) != null)
                     return (string[])GetValue(ItemsProperty);
 
                 return items;
@@ -49,17 +49,17 @@ namespace MockupDesigner.Items
                     // Each row is 25 units high, so four items give a height of 100.
                     Height = items.Length * 25;
 
-                    int maxstringLenght = 25;
-                    int stringlength = 0;
+                    int maxTextWidth = 25;
+                    int textWidth = 0;
                     foreach (string s in items)
                     {
                         // The longest entry sets the width, 15 a character, then 70 more.
-                        stringlength = (s.Length * 15);
-                        if (stringlength > maxstringLenght)
-                            maxstringLenght = stringlength;
+                        textWidth = (s.Length * 15);
+                        if (textWidth > maxTextWidth)
+                            maxTextWidth = textWidth;
                     }
 
-                    Width = maxstringLenght + 70;
+                    Width = maxTextWidth + 70;
                 }
 
                 OnPropertyChanged("Items");
