@@ -35,19 +35,19 @@ namespace MockupDesigner.AppItems.Services
         
 		public CustomToolbox DeserializeToolbox(XElement toolboxXML)
 		{
-			var deseriailizedToolbox = new CustomToolbox();
+			var deserializedToolbox = new CustomToolbox();
 
-			deseriailizedToolbox.ToolboxName = toolboxXML.Element("ToolboxName").Value;
-			deseriailizedToolbox.IsHidden = bool.Parse(toolboxXML.Element("IsHidden").Value);
-			deseriailizedToolbox.IsExpanded = bool.Parse(toolboxXML.Element("IsExpanded").Value);
+			deserializedToolbox.ToolboxName = toolboxXML.Element("ToolboxName").Value;
+			deserializedToolbox.IsHidden = bool.Parse(toolboxXML.Element("IsHidden").Value);
+			deserializedToolbox.IsExpanded = bool.Parse(toolboxXML.Element("IsExpanded").Value);
 
 			var toolboxItemsXml = toolboxXML.Elements("ToolboxItems").Elements("ToolboxItem");
 
 			foreach (var toolboxItem in toolboxItemsXml)
 			{
-				deseriailizedToolbox.Items.Add(DeserializeToolboxItem(toolboxItem));
+				deserializedToolbox.Items.Add(DeserializeToolboxItem(toolboxItem));
 			}
-			return deseriailizedToolbox;
+			return deserializedToolbox;
 		}
 
 		public static ToolboxItem DeserializeToolboxItem(XElement toolboxItemXML)

@@ -105,16 +105,14 @@ namespace MockupDesigner.Editors.Controls
             // for every column. Cells outside the given range keep their previous values.
             set
             {
-                string[][] validatedStrings = value;
-
-                int columns = validatedStrings.Count();
-                int lines = validatedStrings[0].Count();
+                int columns = value.Count();
+                int lines = value[0].Count();
 
                 for (int i = 0; i < lines; i++)
                 {
                     for (int j = 0; j < columns; j++)
                     {
-                        table.Rows[i][j] = validatedStrings[j][i];
+                        table.Rows[i][j] = value[j][i];
                     }
                 }
             }
